@@ -108,7 +108,7 @@ namespace PelsaTec.AutoUpgrader
                             #endregion
 
                             #region fileCover type
-                            if (pack.PackageType == PackageType.FileCover)
+                            if (pack.PackageType == PackageType.File)
                             {
                                 PackageExtract pe = new PackageExtract(pack);
                                 string extractFolder = UpgraderConfig.Default.AppPath;
