@@ -137,7 +137,7 @@ namespace PelsaTec.AutoUpgrader
                     if (mainEXEcall)
                     {
                         UpgraderLog.AddLog("启动主程序");
-                        Process.Start(Application.StartupPath + "\\" + UpgraderConfig.Default.MainProgramFileName);
+                        Process.Start(Path.Combine(Application.StartupPath, UpgraderConfig.Default.MainProgramFileName));
                         Application.Exit();
                     }
                 }
