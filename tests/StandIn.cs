@@ -54,7 +54,10 @@ namespace PelsaTec.AutoUpgrader.Tests
             Directory.CreateDirectory(dir);
             foreach (string file in new string[] { "upgrader.exe", "pos.exe" })
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(dir, file));
-            UpgraderConfig.WriteConfig(UpgraderConfig.Default);
+            UpgraderConfig cfg = UpgraderConfig.Default;
+            cfg.AppPath = "";
+            cfg.MainProgramFileName = "pos.exe";
+            UpgraderConfig.WriteConfig(cfg);
             File.Copy(Path.Combine(Application.StartupPath, UpgraderConfig.UpgraderConfigFile), Path.Combine(dir, UpgraderConfig.UpgraderConfigFile));
             return dir;
         }
