@@ -93,6 +93,7 @@ namespace PelsaTec.AutoUpgrader.Tests
                 Assert.True(File.Exists(Path.Combine(app, "keep.txt")));
                 Assert.True(File.Exists(Path.Combine(app, "../outside.txt")));
                 StandIn.WaitFor(() => File.Exists(Path.Combine(app, "ran.txt")), "the package's program did not run");
+                StandIn.WaitFor(() => File.Exists(Path.Combine(app, "pos_check.txt")), "pos.exe was not started again");
             }
         }
 
