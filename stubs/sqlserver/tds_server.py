@@ -257,16 +257,17 @@ class Server(socketserver.ThreadingTCPServer):
 
     def run(self, sql, params, done_token, status):
         """Runs one statement; the reply is its rows (if any) and a DONE with its row count."""
+        sql = sqlite_sql(sql)
         try:
             with LOCK:
-                cur = self.db.execute(sqlite_sql(sql), params)
+                cur = self.db.execute(sql, params)
                 rows = cur.fetchall()
                 self.db.commit()
         except sqlite3.Error as e:
             return error(208 if "no such table" in str(e) else 102, str(e)) + done(done_token, 2)
         if cur.description is None:
             return done(done_token, status, max(cur.rowcount, 0))
-        table = re.search(r"\bFROM\s+\[?(\w+)", sqlite_sql(sql), re.I)
+        table = re.search(r"\bFROM\s+\[?(\w+)", sql, re.I)
         names = [d[0] for d in cur.description]
         cols = [column_type(n, [r[i] for r in rows], self.types) for i, n in enumerate(names)]
         out = b"\x81" + struct.pack("<H", len(cols))
