@@ -26,7 +26,10 @@ namespace PelsaTec.AutoUpgrader
                 string serverVerion = downloader.GetServerUpgraderVersion();
                 UpgraderLog.AddLog("升级程序的版本号Client:" + verion + ", Server:" +serverVerion);
                 
-                if (serverVerion.CompareTo(verion) > 0)
+                Version server, client;
+                bool newer = Version.TryParse(serverVerion, out server) && Version.TryParse(verion, out client)
+                    ? server > client : serverVerion.CompareTo(verion) > 0;
+                if (newer)
                 {
                     downloader.DownloadUpgrader(UpgraderConfig.UpgraderProgramFile, destPath);
                     return serverVerion;

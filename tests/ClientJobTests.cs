@@ -105,7 +105,7 @@ namespace PelsaTec.AutoUpgrader.Tests
                 string app = StandIn.NewClientFolder();
                 UpgraderFileInfo build = new UpgraderFileInfo();
                 build.FileBody = new byte[] { 0x4D, 0x5A, 1, 2, 3 };
-                build.VersionNo = "2.0.1";
+                build.VersionNo = "2.0.9";
                 build.UploadUser = "admin";
                 build.UpgraderName = "upgrader.exe";
                 Assert.Equal(5, new DAL.DBHelper().UploadUpgrader(build));
@@ -114,12 +114,20 @@ namespace PelsaTec.AutoUpgrader.Tests
 
                 string saved = Path.Combine(app, "upgrader_new.exe");
                 Assert.Equal(build.FileBody, File.ReadAllBytes(saved));
-                Assert.Equal("2.0.1", new IniFile(Path.Combine(app, UpgraderConfig.UpgraderConfigFile)).IniReadValue("Setup", "UpgraderFileVersion"));
+                Assert.Equal("2.0.9", new IniFile(Path.Combine(app, UpgraderConfig.UpgraderConfigFile)).IniReadValue("Setup", "UpgraderFileVersion"));
                 Assert.Equal("0", File.ReadAllText(Path.Combine(app, "pos_check.txt")));
 
                 File.Delete(saved);
                 StandIn.Run(app, "pos.exe", "");
                 Assert.False(File.Exists(saved));
+
+                // a later build with a two-digit part is newer, and is the one saved
+                build.FileBody = new byte[] { 0x4D, 0x5A, 4 };
+                build.VersionNo = "2.0.10";
+                Assert.Equal(3, new DAL.DBHelper().UploadUpgrader(build));
+                StandIn.Run(app, "pos.exe", "");
+                Assert.Equal(build.FileBody, File.ReadAllBytes(saved));
+                Assert.Equal("2.0.10", new IniFile(Path.Combine(app, UpgraderConfig.UpgraderConfigFile)).IniReadValue("Setup", "UpgraderFileVersion"));
             }
         }
     }

@@ -193,12 +193,12 @@ namespace PelsaTec.AutoUpgrader.DAL
         }
 
         /// <summary>
-        /// Takes the highest VersionNo by text order, which may differ from the version
-        /// GetServerUpgraderVersion reports.
+        /// Takes the same row as GetServerUpgraderVersion: the most recently uploaded build with a
+        /// version number.
         /// </summary>
         public DataTable DownloadUpgrader()
         {
-            string sql = "SELECT TOP 1 * FROM dbo.sys_UpgraderVersion ORDER BY VersionNo DESC";
+            string sql = "SELECT TOP 1 * FROM dbo.sys_UpgraderVersion WHERE ISNULL(VersionNo,'')<>'' ORDER BY UploadTime DESC";
             return GetTable(sql,"sys_UpgraderVersion");
         }
 
