@@ -33,6 +33,7 @@ namespace PelsaTec.AutoUpgrader.Tests
                 PackageFile pkg = new PackageFile(PackageFile.GeneratePackageVersion());
                 pkg.Remark = "新版本";
                 StandIn.Publish(pkg, work);
+                StandIn.Publish(pkg, work); // published twice: two rows of one version
                 string fileName = pkg.PackingNo + ".pkg";
 
                 DBHelper db = new DBHelper();
@@ -61,6 +62,7 @@ namespace PelsaTec.AutoUpgrader.Tests
                 build.UploadUser = "管理员";
                 build.UpgraderName = "upgrader.exe";
                 Assert.Equal(3, db.UploadUpgrader(build));
+                Assert.Equal(3, db.UploadUpgrader(build)); // published twice: two rows of one version
 
                 DataRow row = db.GetUpgraderTable().Rows[0];
                 Assert.Equal("1.2.0", row["VersionNo"]);

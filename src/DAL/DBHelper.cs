@@ -47,8 +47,7 @@ namespace PelsaTec.AutoUpgrader.DAL
         }
 
         /// <summary>
-        /// Returns true only when exactly one row was removed. Zero or several matching rows, or
-        /// any exception, give false.
+        /// Returns true when any row was removed. No matching row, or any exception, gives false.
         /// </summary>
         internal bool DeleteUpgrader(string VersionNo)
         {
@@ -63,7 +62,7 @@ namespace PelsaTec.AutoUpgrader.DAL
                 conn.Open();
                 int num = cmd.ExecuteNonQuery();
                 conn.Close();
-                return (num == 1);
+                return (num > 0);
             }
             catch
             {
@@ -228,9 +227,8 @@ namespace PelsaTec.AutoUpgrader.DAL
         }
 
         /// <summary>
-        /// Deletes by version, not by file, so every file of that version goes. Because only a
-        /// count of exactly 1 returns true, deleting a multi-file version reports false even though
-        /// the rows are gone.
+        /// Deletes by version, not by file, so every file of that version goes. Returns true when
+        /// any row was deleted.
         /// </summary>
         public bool DeletePackage(string VersionNo)
         {
@@ -244,7 +242,7 @@ namespace PelsaTec.AutoUpgrader.DAL
                 conn.Open();
                 int num = cmd.ExecuteNonQuery();
                 conn.Close();
-                return (num == 1);
+                return (num > 0);
             }
             catch
             {
