@@ -61,7 +61,7 @@ namespace PelsaTec.AutoUpgrader
         public bool Packing(string packingName, bool zip, string destinationFile)
         {
             byte[] buffer = ZipTools.CompressionObject(this);
-            FileStream fs = File.OpenWrite(destinationFile);
+            FileStream fs = File.Create(destinationFile);
             fs.Write(buffer, 0, buffer.Length);
             fs.Flush();
             fs.Close();

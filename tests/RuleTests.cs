@@ -47,7 +47,9 @@ namespace PelsaTec.AutoUpgrader.Tests
             pkg.AddPackingFile(new string[] { Path.Combine(work, "a.dll") }, "", "bin");
             pkg.Files.Add(new CmdDeleteFile("old.dll"));
             string file = Path.Combine(work, pkg.PackingNo + ".pkg");
+            File.WriteAllBytes(file, new byte[100000]); // a larger file packed over
             pkg.Packing(pkg.PackingNo, true, file);
+            Assert.True(new FileInfo(file).Length < 100000, "the old file's trailing bytes stayed in the package");
 
             PackageFile loaded = PackageFile.LoadPackage(file);
             Assert.Equal(pkg.PackingNo, loaded.PackingNo);
