@@ -46,11 +46,13 @@ namespace PelsaTec.AutoUpgrader
                         File.Delete(destinationFile);
                     }
                     UpgraderLog.AddLog("压缩文件到：" + destinationFile + " ...");
-                    FileStream fs = File.Open(destinationFile, System.IO.FileMode.OpenOrCreate);
-                    fs.Write(item.FileBody, 0, item.FileBody.Length);
-                    fs.Flush();
-                    fs.Close();
-                    fs.Dispose();
+                    using (FileStream fs = File.Open(destinationFile, System.IO.FileMode.OpenOrCreate))
+                    {
+                        fs.Write(item.FileBody, 0, item.FileBody.Length);
+                        fs.Flush();
+                        fs.Close();
+                        fs.Dispose();
+                    }
                     if (File.Exists(destinationFile))
                     {
                         FileMgr.SetFileAttributeNormal(destinationFile);

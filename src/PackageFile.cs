@@ -87,8 +87,9 @@ namespace PelsaTec.AutoUpgrader
                 else
                     return null;
             }
-            catch
+            catch (Exception ex)
             {
+                UpgraderLog.AddLog("LoadPackage:" + ex.Message);
                 return null;
             }
         }

@@ -260,23 +260,25 @@ namespace PelsaTec.AutoUpgrader.DAL
         /// </summary>
         public int InsertPackage(string VersionNo, string FileVersion, string FileName, string FileType, decimal FileSize, byte[] FileBody,string remark)
         {
-            SqlConnection conn = new SqlConnection(_SqlConnectionString);
-            // Strings are declared as NVarChar of length 50. SqlClient truncates longer values to
-            // that size without raising an error.
-            SqlCommand cmd = new SqlCommand("INSERT INTO [sys_PackageTable] ([VersionNo] ,[FileVersion] ,[FileName] ,[FileType] ,[FileSize] ,[FileBody] ,[CreationTime],[Remark])\r\n            VALUES (@VersionNo,@FileVersion,@FileName,@FileType ,@FileSize,@FileBody,@CreationTime,@Remark)", conn);
-            cmd.Parameters.Add("@VersionNo", SqlDbType.NVarChar, 50).Value = VersionNo;
-            cmd.Parameters.Add("@FileVersion", SqlDbType.NVarChar, 50).Value = FileVersion;
-            cmd.Parameters.Add("@FileName", SqlDbType.NVarChar, 50).Value = FileName;
-            cmd.Parameters.Add("@FileType", SqlDbType.NVarChar, 50).Value = FileType;
-            cmd.Parameters.Add("@FileSize", SqlDbType.Decimal).Value = FileSize;
-            cmd.Parameters.Add("@FileBody", SqlDbType.Image).Value = FileBody;
-            cmd.Parameters.Add("@CreationTime", SqlDbType.DateTime).Value = DateTime.Now;
-            cmd.Parameters.Add("@Remark", SqlDbType.NVarChar).Value = remark;
+            using (SqlConnection conn = new SqlConnection(_SqlConnectionString))
+            {
+                // Strings are declared as NVarChar of length 50. SqlClient truncates longer values to
+                // that size without raising an error.
+                SqlCommand cmd = new SqlCommand("INSERT INTO [sys_PackageTable] ([VersionNo] ,[FileVersion] ,[FileName] ,[FileType] ,[FileSize] ,[FileBody] ,[CreationTime],[Remark])\r\n            VALUES (@VersionNo,@FileVersion,@FileName,@FileType ,@FileSize,@FileBody,@CreationTime,@Remark)", conn);
+                cmd.Parameters.Add("@VersionNo", SqlDbType.NVarChar, 50).Value = VersionNo;
+                cmd.Parameters.Add("@FileVersion", SqlDbType.NVarChar, 50).Value = FileVersion;
+                cmd.Parameters.Add("@FileName", SqlDbType.NVarChar, 50).Value = FileName;
+                cmd.Parameters.Add("@FileType", SqlDbType.NVarChar, 50).Value = FileType;
+                cmd.Parameters.Add("@FileSize", SqlDbType.Decimal).Value = FileSize;
+                cmd.Parameters.Add("@FileBody", SqlDbType.Image).Value = FileBody;
+                cmd.Parameters.Add("@CreationTime", SqlDbType.DateTime).Value = DateTime.Now;
+                cmd.Parameters.Add("@Remark", SqlDbType.NVarChar).Value = remark;
 
-            conn.Open();
-            int num = cmd.ExecuteNonQuery();
-            conn.Close();
-            return num;
+                conn.Open();
+                int num = cmd.ExecuteNonQuery();
+                conn.Close();
+                return num;
+            }
         }
 
         /// <summary>
