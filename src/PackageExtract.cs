@@ -50,8 +50,6 @@ namespace PelsaTec.AutoUpgrader
                     {
                         fs.Write(item.FileBody, 0, item.FileBody.Length);
                         fs.Flush();
-                        fs.Close();
-                        fs.Dispose();
                     }
                     if (File.Exists(destinationFile))
                     {

@@ -275,9 +275,7 @@ namespace PelsaTec.AutoUpgrader.DAL
                 cmd.Parameters.Add("@Remark", SqlDbType.NVarChar).Value = remark;
 
                 conn.Open();
-                int num = cmd.ExecuteNonQuery();
-                conn.Close();
-                return num;
+                return cmd.ExecuteNonQuery();
             }
         }
 
