@@ -117,7 +117,7 @@ namespace PelsaTec.AutoUpgrader
         {
             DownloadFileInfo info = new DownloadFileInfo();
             info.FileName = row[sys_PackageTable.FileName].ToString();
-            string upgradeFolder = Application.StartupPath + @"\TempUpgradeFiles\";
+            string upgradeFolder = Application.StartupPath + UpgraderConfig.TempUpgradeFiles;
             info.FullPathAtClient = upgradeFolder + info.FileName;
             // Both paths are normalised before they are compared, so a file name containing ".."
             // or a rooted path that leads out of the temporary folder is rejected.
