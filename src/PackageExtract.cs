@@ -27,7 +27,6 @@ namespace PelsaTec.AutoUpgrader
         public int Extract(List<PackageFileItem> extractedFiles, string extractFolder)
         {
             string destinationFile;
-            PackageFileItem fi;
             foreach (PackageFileItem item in _pkg.Files)
             {
                 try
@@ -55,8 +54,7 @@ namespace PelsaTec.AutoUpgrader
                     {
                         FileMgr.SetFileAttributeNormal(destinationFile);
                     }
-                    fi = item;
-                    extractedFiles.Add(fi);
+                    extractedFiles.Add(item);
                     _ExtractSuccess++;
                 }
                 catch (Exception ex)

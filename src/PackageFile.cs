@@ -81,8 +81,7 @@ namespace PelsaTec.AutoUpgrader
                     fs.Read(b, 0, b.Length);
                     fs.Close();
 
-                    Object o = ZipTools.DecompressionObject(b);
-                    return (PackageFile)o;
+                    return (PackageFile)ZipTools.DecompressionObject(b);
                 }
                 else
                     return null;

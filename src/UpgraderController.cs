@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using PelsaTec.AutoUpgrader.DAL;
-using PelsaTec.AutoUpgrader;
 
 namespace PelsaTec.AutoUpgrader
 {
@@ -54,9 +53,7 @@ namespace PelsaTec.AutoUpgrader
 
         public static IDownloader CreateDownloader()
         {
-            IDownloader utility = null;
-
-            utility = new DownloaderDB();
+            IDownloader utility = new DownloaderDB();
 
             utility.DestinationPath = Application.StartupPath;
             return utility;
