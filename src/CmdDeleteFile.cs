@@ -50,7 +50,7 @@ namespace PelsaTec.AutoUpgrader
                     if (fullName.IndexOf("*") > 0)
                     {
                         string dir = Path.GetDirectoryName(fullName);
-                        string parttenFileName = Path.GetFileName(fullName);
+                        string patternFileName = Path.GetFileName(fullName);
                         if (!IsUnderStartupPath(dir))
                         {
                             UpgraderLog.AddLog("忽略应用程序目录之外的文件:" + s);
@@ -58,7 +58,7 @@ namespace PelsaTec.AutoUpgrader
                         }
                         if (Directory.Exists(dir))
                         {
-                            foreach (string s1 in Directory.GetFiles(dir, parttenFileName))
+                            foreach (string s1 in Directory.GetFiles(dir, patternFileName))
                             {
                                 try
                                 {

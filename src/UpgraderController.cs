@@ -21,17 +21,17 @@ namespace PelsaTec.AutoUpgrader
             if (downloader.TestConnection())
             {
                 IniFile file = new IniFile( Application.StartupPath + "\\" + UpgraderConfig.UpgraderConfigFile);
-                string verion = file.IniReadValue("Setup", "UpgraderFileVersion");
-                string serverVerion = downloader.GetServerUpgraderVersion();
-                UpgraderLog.AddLog("升级程序的版本号Client:" + verion + ", Server:" +serverVerion);
+                string clientVersion = file.IniReadValue("Setup", "UpgraderFileVersion");
+                string serverVersion = downloader.GetServerUpgraderVersion();
+                UpgraderLog.AddLog("升级程序的版本号Client:" + clientVersion + ", Server:" +serverVersion);
                 
                 Version server, client;
-                bool newer = Version.TryParse(serverVerion, out server) && Version.TryParse(verion, out client)
-                    ? server > client : serverVerion.CompareTo(verion) > 0;
+                bool newer = Version.TryParse(serverVersion, out server) && Version.TryParse(clientVersion, out client)
+                    ? server > client : serverVersion.CompareTo(clientVersion) > 0;
                 if (newer)
                 {
                     downloader.DownloadUpgrader(UpgraderConfig.UpgraderProgramFile, destPath);
-                    return serverVerion;
+                    return serverVersion;
                 }
             }
             else
@@ -107,7 +107,7 @@ namespace PelsaTec.AutoUpgrader
                             }
                             #endregion
 
-                            #region fileCover type
+                            #region file type
                             if (pack.PackageType == PackageType.File)
                             {
                                 PackageExtract pe = new PackageExtract(pack);
