@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace PelsaTec.AutoUpgrader
 {
     /// <summary>
-    /// Contract for the transport that fetches packages and updater builds. The database class
-    /// above matches these operations.
+    /// Contract for the transport that fetches packages and updater builds. DownloaderDB
+    /// implements it over the SQL Server database.
     /// </summary>
     public interface IDownloader
     {
